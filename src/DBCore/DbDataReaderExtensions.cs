@@ -1,0 +1,71 @@
+/*
+ * Maps a data reader's current row onto objects: ToObject matches each column to a public instance
+ * property by name, ignoring case, and passes the value through CheckType to fit the property
+ * type. The reader must already be positioned on a row by Read before either method is called.
+ */
+using System;
+using System.Reflection;
+using System.Data;
+using System.Data.Common;
+
+namespace PRIRATIX.CodeGenerate.DBCore
+{
+    public static class DbDataReaderExtensions
+    {
+        /// <summary>
+        /// 加载reader中指定列到fieldname中
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="render"></param>
+        /// <param name="fieldname"></param>
+        /// <returns></returns>
+        public static T GetFieldValue<T>(this DbDataReader render, string fieldname)
+        {
+            // GetOrdinal throws IndexOutOfRangeException when no column has this name.
+            int index = render.GetOrdinal(fieldname);
+            return render.GetFieldValue<T>(index);
+        }
+
+        /// <summary>
+        /// 加载reader到T
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="render"></param>
+        /// <returns></returns>
+        public static T ToObject<T>(this DbDataReader render)
+            where T : new()
+        {
+            BindingFlags flag = BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase;
+            Type t = typeof(T);
+            T entity = new T();
+            for (int i = 0; i < render.FieldCount; i++)
+            {
+                string name = render.GetName(i);
+                // Columns without a matching property are skipped, and properties without a column
+                // keep their default values.
+                var prop = t.GetProperty(name, flag);
+                if (prop != null)
+                    prop.SetValue(entity, CheckType(render[i], prop.PropertyType), null);
+            }
+
+            return entity;
+        }
+
+        private static object CheckType(object value, Type conversionType)
+        {
+            // For a Nullable<T> property the underlying type is used, so an int? property receives
+            // Convert.ChangeType(value, typeof(int)).
+            if (conversionType.IsGenericType && conversionType.GetGenericTypeDefinition().Equals(typeof(Nullable<>)))
+            {
+                if (value == null)
+                    return null;
+
+                System.ComponentModel.NullableConverter nullableConverter
+                = new System.ComponentModel.NullableConverter(conversionType);
+                conversionType = nullableConverter.UnderlyingType;
+            }
+
+            return Convert.ChangeType(value, conversionType);
+        }
+    }
+}
