@@ -3,6 +3,7 @@
  * them as the user types. Setting Host loads APIDatas. Opening the list shows every entry, and
  * each text edit shows only the entries that contain the typed text.
  */
+using Newtonsoft.Json.Linq;
 using PRIRATIX.CodeGenerate.APIHelper;
 using System;
 using System.Collections.Generic;
@@ -56,7 +57,7 @@ namespace PRIRATIX.CodeGenerate
                 return;
             }
             var ret = APIBLL.GetAPIStructure(Host+ "/api/APIDocument/GetAPIList");
-            APIDatas = ret.ToArray<string>();
+            APIDatas = ((JArray)ret.data).ToObject<List<string>>();
         }
     }
 }

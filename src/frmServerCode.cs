@@ -12,7 +12,7 @@ using Newtonsoft.Json;
 using PRIRATIX.CodeGenerate.DBCore;
 
 
-namespace PRIRATIX.CodeGenerate
+namespace PRIRATIX.CodeGenerate.Servers
 {
     public class frmServerCode : Form
     {

@@ -1,0 +1,5 @@
+using System.Windows.Forms;
+namespace PRIRATIX.CodeGenerate.WebPC
+{
+    public class frmGenerateCodePC : Form { }
+}
