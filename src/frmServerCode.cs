@@ -818,6 +818,7 @@ namespace PRIRATIX.CodeGenerate.Servers
                 if (item is DataGridViewCheckBoxColumn)
                 {
                     var column = item as DataGridViewCheckBoxColumn;
+                    column.CellTemplate = new YesNoCheckBoxCell();
                     column.TrueValue = "Y";
                     column.FalseValue = "N";
                 }
@@ -846,6 +847,7 @@ namespace PRIRATIX.CodeGenerate.Servers
 
             foreach (var item in arr)
             {
+                item.CellTemplate = new ValueMemberComboBoxCell();
                 item.DataSource = listString;
                 item.DisplayMember = "Description";
                 item.ValueMember = "Value";
