@@ -20,6 +20,7 @@ namespace PRIRATIX.CodeGenerate.Tests
         [InlineData("btn_PCSelectData", typeof(frmPCSelectData))]
         public void EachButtonOpensItsToolOnce(string button, Type tool)
         {
+            FormDriver.ForgetConnection();
             using (var main = new frmMain())
             {
                 main.Show();
