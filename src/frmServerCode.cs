@@ -24,7 +24,7 @@ namespace PRIRATIX.CodeGenerate.Servers
         /// </summary>
         private int ColumnIndex = 0;
 
-        private const string ConnectionStrFormat = "Server = {0};Database = {1};User ID = {2};Password = {3};Trusted_Connection = False";
+        internal const string ConnectionStrFormat = "Server = {0};Database = {1};User ID = {2};Password = {3};Trusted_Connection = False";
         protected Button btn_PreviewSearch;
         private IDatabase Currentdb;
 
@@ -266,7 +266,7 @@ namespace PRIRATIX.CodeGenerate.Servers
         /// Types outside the list map to an empty string, not an error. A null dataType throws on
         /// ToLower.
         /// </summary>
-        public string DataTypeToCType(string dataType)
+        public static string DataTypeToCType(string dataType)
         {
             dataType = dataType.ToLower();
             string cType = "";
