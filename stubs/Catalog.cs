@@ -42,6 +42,7 @@ namespace Stubs
 
         public void Build(string folder)
         {
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
             Directory.CreateDirectory(folder);
             DateTime created = DateTime.Now.Date.AddSeconds((int)DateTime.Now.TimeOfDay.TotalSeconds);
             var all = SystemDatabases.Select(name => new Database { name = name }).Concat(databases).ToList();
