@@ -23,26 +23,27 @@ namespace PRIRATIX.CodeGenerate.WebPC
         /// 当前表的字段设置
         /// </summary>
         private EntityServerPage CurrentPage;
+        /// <summary>
+        /// 获取表时的数据库，选择表时读取其字段
+        /// </summary>
+        private IDatabase Currentdb;
 
         public frmGenerateCodePC()
         {
             InitializeComponent();
         }
 
-        private string ConnectionString()
-        {
-            return string.Format(frmServerCode.ConnectionStrFormat, ConfigModel.Instance.GetServer(), ConfigModel.Instance.GetDataBase(), ConfigModel.Instance.GetUser(), ConfigModel.Instance.GetPwd());
-        }
-
         private void btn_GetTableList_Click(object sender, EventArgs e)
         {
-            if (!DatabaseFactoryEx.Validate_SQL(ConnectionString()))
+            string connstr = string.Format(frmServerCode.ConnectionStrFormat, ConfigModel.Instance.GetServer(), ConfigModel.Instance.GetDataBase(), ConfigModel.Instance.GetUser(), ConfigModel.Instance.GetPwd());
+            if (!DatabaseFactoryEx.Validate_SQL(connstr))
             {
                 MessageBox.Show("数据库连接失败！");
                 return;
             }
             string sql = "SELECT object_id AS ObjectID, name AS ObjectName FROM sys.objects WHERE type IN ('U','V') ORDER BY type, name";
-            lst_Tables.DataSource = DatabaseFactoryEx.CreateDatabase_SQL(ConnectionString()).GetTable(sql, "TableList");
+            Currentdb = DatabaseFactoryEx.CreateDatabase_SQL(connstr);
+            lst_Tables.DataSource = Currentdb.GetTable(sql, "TableList");
         }
 
         /// <summary>
@@ -62,7 +63,7 @@ namespace PRIRATIX.CodeGenerate.WebPC
                     ORDER BY a.column_id";
             ParametersProvide parameters = ParametersProvide.New();
             parameters.AddParameter("@ObjectID", table["ObjectID"]);
-            var fields = DatabaseFactoryEx.CreateDatabase_SQL(ConnectionString()).ExecuteDataReader(sql, parameters, render =>
+            var fields = Currentdb.ExecuteDataReader(sql, parameters, render =>
             {
                 string description = render["Description"] as string;
                 return new FieldItem()
