@@ -28,6 +28,9 @@ namespace PRIRATIX.CodeGenerate.Tests
             Assert.Equal(new[] { "none", "edit", "addOnly" }, page.ServerFieldAddClassPropertys.Select(f => f.FieldName));
             Assert.Equal(new[] { "none", "edit", "addOnly" }, page.UIFieldDetail_Validate.Select(f => f.FieldName));
             Assert.Equal(new[] { "edit" }, page.ServerFieldUpdateSetValue.Select(f => f.FieldName));
+
+            page.FieldAll[1].IsShowInGrid = true;
+            Assert.Equal(new[] { "edit" }, page.UIFieldShowInIndex.Select(f => f.FieldName));
         }
 
         [Fact]

@@ -91,6 +91,7 @@ namespace PRIRATIX.CodeGenerate.Tests
             var rows = ((DataTable)Tables.DataSource).Rows.Cast<DataRow>();
             Assert.Equal(new[] { "U Orders", "U Product", "U ProductCategory", "V v_ProductSale" }, rows.Select(r => r["ObjectType"] + " " + r["ObjectName"]));
             Assert.Equal("商品", rows.Single(r => (string)r["ObjectName"] == "Product")["Description"]);
+            Assert.Equal(new[] { "表", "表", "表", "视图" }, Tables.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].FormattedValue));
         }
 
         [Fact]
@@ -158,9 +159,11 @@ namespace PRIRATIX.CodeGenerate.Tests
             Set("id", "Column15", true);
             Find<TextBox>(form, "txt_NameSpace").Text = "Shop.Api";
             Find<TextBox>(form, "txt_ClassName").Text = "ProductController";
-            Find<TextBox>(form, "txt_UsingList").Text = "System.Linq\r\nSystem.Web.Http";
+            Find<TextBox>(form, "txt_UsingList").Text = "using System.Linq;\r\nSystem.Web.Http";
 
             string code = Modal(() => Find<Button>(form, "btn_GenerateAll").PerformClick());
+            Assert.Contains("using System.Linq;", code);
+            Assert.DoesNotContain("using using", code);
             Assert.Contains("using System.Web.Http;", code);
             Assert.Contains("namespace Shop.Api", code);
             Assert.Contains("public class ProductController : ApiController", code);

@@ -56,7 +56,7 @@ namespace PRIRATIX.CodeGenerate.Tests
             FieldItem id = fields[0], name = fields[2], price = fields[4];
             id.IsParmary = id.IsSelect = id.IsDetailSelect = id.IsDefaultSort = true;
             id.FieldEditType = EditType.IsViewAndHideInAdd;
-            name.IsSelect = name.IsDetailSelect = name.IsNotNull = name.IsFilter = name.IsSort = true;
+            name.IsSelect = name.IsDetailSelect = name.IsShowInGrid = name.IsNotNull = name.IsFilter = name.IsSort = true;
             name.FilterType = 7;
             name.FieldEditType = EditType.Edit;
             price.IsFilter = true;

@@ -1,5 +1,6 @@
 /*
- * A combo box cell whose list is a DataSource shown by DisplayMember and stored by ValueMember.
+ * A combo box cell whose list is a DataSource (a list or a table) shown by DisplayMember and stored
+ * by ValueMember.
  * Mono's combo box cell shows the stored value and commits the chosen display text as it is, so
  * this cell shows the display text of the stored value and commits the value of the chosen text.
  */
@@ -26,7 +27,7 @@ namespace PRIRATIX.CodeGenerate.Servers
 
         private object Find(string member, object value)
         {
-            return ((IList)DataSource).Cast<object>().FirstOrDefault(item => Equals(Member(item, member), value));
+            return ((IList)ListBindingHelper.GetList(DataSource)).Cast<object>().FirstOrDefault(item => Equals(Member(item, member), value));
         }
 
         private static object Member(object item, string member)

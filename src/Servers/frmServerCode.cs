@@ -76,6 +76,7 @@ namespace PRIRATIX.CodeGenerate.Servers
             // tables and views.
             tbl.Rows.Add("U", "表");
             tbl.Rows.Add("V", "视图");
+            dataGridViewComboBoxColumn1.CellTemplate = new ValueMemberComboBoxCell();
             dataGridViewComboBoxColumn1.ValueMember = "Name";
             dataGridViewComboBoxColumn1.DisplayMember = "Text";
             dataGridViewComboBoxColumn1.DataSource = tbl;
@@ -1091,7 +1092,7 @@ namespace PRIRATIX.CodeGenerate.Servers
             this.dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.data_Columns = new System.Windows.Forms.DataGridView();
+            this.data_Columns = new ContextMenuDataGridView();
             this.Column1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.Column3 = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -216,9 +216,7 @@ namespace PRIRATIX.CodeGenerate.T4.Model
         {
             get
             {
-                // Filters on IsDetailSelect, not IsShowInGrid, so this list equals
-                // ServerFieldDetailSelect.
-                var result = FieldAll.Where(w => w.IsDetailSelect).ToList();
+                var result = FieldAll.Where(w => w.IsShowInGrid).ToList();
                 return result;
             }
         }
