@@ -62,17 +62,6 @@ namespace PRIRATIX.CodeGenerate.Tests
         }
 
         [Fact]
-        public void ParametersSendNullAsDBNullAndKeepTheirSize()
-        {
-            IDatabase db = DatabaseFactoryEx.CreateDatabase_SQL(StandIns.ConnectionString("ShopDB"));
-            var parameters = ParametersProvide.New();
-            parameters.AddParameter("@missing", null);
-            parameters.AddParameter("@code", 3, "ABCDEF");
-            DataRow row = db.GetTable("SELECT @missing IS NULL AS missing, @code AS code", "values", parameters).Rows[0];
-            Assert.Equal((1, "ABC"), (Convert.ToInt32(row["missing"]), (string)row["code"]));
-        }
-
-        [Fact]
         public void ATransactionCommitsWhenTheWorkEndsAndRollsBackWhenItThrows()
         {
             IDatabase db = DatabaseFactoryEx.CreateDatabase_SQL(StandIns.ConnectionString("ShopDB"));

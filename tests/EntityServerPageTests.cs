@@ -25,8 +25,9 @@ namespace PRIRATIX.CodeGenerate.Tests
         public void AddTakesNoneEditAndEditOnlyAddButNotViewOnlyFields()
         {
             var page = Page(Field("none", EditType.None), Field("edit", EditType.Edit), Field("addOnly", EditType.EditOnlyAdd), Field("view", EditType.IsViewAndHideInAdd));
+            page.FieldAll[0].IsNotNull = false;
             Assert.Equal(new[] { "none", "edit", "addOnly" }, page.ServerFieldAddClassPropertys.Select(f => f.FieldName));
-            Assert.Equal(new[] { "none", "edit", "addOnly" }, page.UIFieldDetail_Validate.Select(f => f.FieldName));
+            Assert.Equal(new[] { "edit", "addOnly" }, page.UIFieldDetail_Validate.Select(f => f.FieldName));
             Assert.Equal(new[] { "edit" }, page.ServerFieldUpdateSetValue.Select(f => f.FieldName));
 
             page.FieldAll[1].IsShowInGrid = true;
