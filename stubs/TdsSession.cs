@@ -20,7 +20,7 @@ namespace Stubs
     public class TdsSession
     {
         const byte DONE = 0xFD, DONEPROC = 0xFE, DONEINPROC = 0xFF;
-        const ushort DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10, DoneAttn = 0x20;
+        const ushort DoneMore = 0x01, DoneError = 0x02, DoneCount = 0x10;
         const ushort SelectCommand = 0xC1;
         /// <summary>Latin1_General, case-insensitive (LCID 0x0409).</summary>
         static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
@@ -59,7 +59,6 @@ namespace Stubs
                     {
                         if (!Login(message)) { Send(); return; }
                     }
-                    else if (type == 0x06) Done(DONE, DoneAttn, 0, 0);
                     else
                     {
                         byte done = type == 0x03 ? DONEPROC : DONE;
@@ -210,65 +209,30 @@ namespace Stubs
             Execute((string)values[0].Value, values.Skip(2), DONEPROC);
         }
 
-        /// <summary>Reads a parameter's TYPE_INFO and value.</summary>
+        /// <summary>Reads a parameter's TYPE_INFO and value: an int or an nvarchar.</summary>
         static object ReadValue(BinaryReader r)
         {
             byte type = r.ReadByte();
             switch (type)
             {
-                case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24: // INTN BITN FLTN MONEYN DATETIMN GUID
+                case 0x26: // INTN
                     {
                         r.ReadByte();
                         int length = r.ReadByte();
                         if (length == 0) return DBNull.Value;
                         byte[] b = r.ReadBytes(length);
-                        if (type == 0x26) return length == 1 ? b[0] : length == 2 ? BitConverter.ToInt16(b, 0) : length == 4 ? BitConverter.ToInt32(b, 0) : (object)BitConverter.ToInt64(b, 0);
-                        if (type == 0x68) return b[0] != 0;
-                        if (type == 0x6D) return length == 4 ? BitConverter.ToSingle(b, 0) : (object)BitConverter.ToDouble(b, 0);
-                        if (type == 0x6E) return (length == 4 ? BitConverter.ToInt32(b, 0) : ((long)BitConverter.ToInt32(b, 0) << 32) | BitConverter.ToUInt32(b, 4)) / 10000m;
-                        if (type == 0x6F) return length == 4 ? BaseDate.AddDays(BitConverter.ToUInt16(b, 0)).AddMinutes(BitConverter.ToUInt16(b, 2))
-                                : BaseDate.AddDays(BitConverter.ToInt32(b, 0)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(b, 4) / 0.3));
-                        return new Guid(b);
+                        return length == 1 ? b[0] : length == 2 ? BitConverter.ToInt16(b, 0) : length == 4 ? BitConverter.ToInt32(b, 0) : (object)BitConverter.ToInt64(b, 0);
                     }
-                case 0x6A: case 0x6C: // DECIMALN NUMERICN
+                case 0xE7: case 0xEF: // NVARCHAR NCHAR
                     {
-                        r.ReadByte();
-                        r.ReadByte();
-                        byte scale = r.ReadByte();
-                        int length = r.ReadByte();
-                        if (length == 0) return DBNull.Value;
-                        bool positive = r.ReadByte() == 1;
-                        byte[] b = r.ReadBytes(length - 1);
-                        Array.Resize(ref b, 16);
-                        return new decimal(BitConverter.ToInt32(b, 0), BitConverter.ToInt32(b, 4), BitConverter.ToInt32(b, 8), !positive, scale);
-                    }
-                case 0xE7: case 0xEF: case 0xA5: case 0xAD: // NVARCHAR NCHAR BIGVARBINARY BIGBINARY
-                    {
-                        ushort max = r.ReadUInt16();
-                        bool text = type == 0xE7 || type == 0xEF;
-                        if (text) r.ReadBytes(Collation.Length);
-                        byte[] b;
-                        if (max == 0xFFFF) b = ReadPlp(r);
-                        else
-                        {
-                            ushort length = r.ReadUInt16();
-                            b = length == 0xFFFF ? null : r.ReadBytes(length);
-                        }
-                        if (b == null) return DBNull.Value;
-                        return text ? Encoding.Unicode.GetString(b) : (object)b;
+                        r.ReadUInt16();
+                        r.ReadBytes(Collation.Length);
+                        ushort length = r.ReadUInt16();
+                        return length == 0xFFFF ? DBNull.Value : (object)Encoding.Unicode.GetString(r.ReadBytes(length));
                     }
                 default:
                     throw new NotSupportedException("The stand-in reads no parameter of TDS type 0x" + type.ToString("X2") + ".");
             }
-        }
-
-        static byte[] ReadPlp(BinaryReader r)
-        {
-            if (r.ReadUInt64() == ulong.MaxValue) return null;
-            var data = new MemoryStream();
-            for (uint chunk; (chunk = r.ReadUInt32()) != 0;)
-                data.Write(r.ReadBytes((int)chunk), 0, (int)chunk);
-            return data.ToArray();
         }
 
         void TransactionManager(BinaryReader r)
@@ -334,8 +298,7 @@ namespace Stubs
 
         /// <summary>
         /// COLMETADATA and ROW tokens: each column goes out with the SQL Server type of its values,
-        /// integers as int (bigint when one does not fit), reals as float, dates as datetime,
-        /// booleans as bit, blobs as varbinary and all else as nvarchar.
+        /// integers as int, dates as datetime and all else as nvarchar.
         /// </summary>
         void Result(SqliteDataReader reader, List<object[]> rows)
         {
@@ -348,21 +311,14 @@ namespace Stubs
             {
                 var values = rows.Select(row => row[i]).Where(v => !(v is DBNull)).ToList();
                 Type type = values.Count > 0 ? values[0].GetType() : reader.GetFieldType(i);
-                if (type == typeof(long) || type == typeof(int) || type == typeof(short) || type == typeof(byte))
-                {
-                    types[i] = 0x26;
-                    sizes[i] = values.All(v => Convert.ToInt64(v) >= int.MinValue && Convert.ToInt64(v) <= int.MaxValue) ? 4 : 8;
-                }
-                else if (type == typeof(double) || type == typeof(float) || type == typeof(decimal)) { types[i] = 0x6D; sizes[i] = 8; }
+                if (type == typeof(long) || type == typeof(int) || type == typeof(short) || type == typeof(byte)) { types[i] = 0x26; sizes[i] = 4; }
                 else if (type == typeof(DateTime)) { types[i] = 0x6F; sizes[i] = 8; }
-                else if (type == typeof(bool)) { types[i] = 0x68; sizes[i] = 1; }
-                else if (type == typeof(byte[])) { types[i] = 0xA5; sizes[i] = values.Any(v => ((byte[])v).Length > 8000) ? 0xFFFF : 8000; }
-                else { types[i] = 0xE7; sizes[i] = values.Any(v => Convert.ToString(v, CultureInfo.InvariantCulture).Length > 4000) ? 0xFFFF : 8000; }
+                else { types[i] = 0xE7; sizes[i] = 8000; }
 
                 w.Write(0u); // user type
                 w.Write((ushort)0x0001); // nullable
                 w.Write(types[i]);
-                if (types[i] == 0xE7 || types[i] == 0xA5) w.Write((ushort)sizes[i]);
+                if (types[i] == 0xE7) w.Write((ushort)sizes[i]);
                 else w.Write((byte)sizes[i]);
                 if (types[i] == 0xE7) w.Write(Collation);
                 BVarchar(w, reader.GetName(i));
@@ -376,27 +332,16 @@ namespace Stubs
 
         void WriteValue(byte type, int size, object value)
         {
-            if (type == 0xE7 || type == 0xA5)
+            if (type == 0xE7)
             {
-                byte[] b = value is DBNull ? null : type == 0xA5 ? (byte[])value : Encoding.Unicode.GetBytes(Convert.ToString(value, CultureInfo.InvariantCulture));
-                if (size != 0xFFFF)
-                {
-                    w.Write((ushort)(b == null ? 0xFFFF : b.Length));
-                    if (b != null) w.Write(b);
-                    return;
-                }
-                w.Write(b == null ? ulong.MaxValue : (ulong)b.Length);
-                if (b == null) return;
-                if (b.Length > 0) { w.Write((uint)b.Length); w.Write(b); }
-                w.Write(0u);
+                byte[] b = value is DBNull ? null : Encoding.Unicode.GetBytes(Convert.ToString(value, CultureInfo.InvariantCulture));
+                w.Write((ushort)(b == null ? 0xFFFF : b.Length));
+                if (b != null) w.Write(b);
                 return;
             }
             if (value is DBNull) { w.Write((byte)0); return; }
             w.Write((byte)size);
-            if (type == 0x26 && size == 4) w.Write(Convert.ToInt32(value));
-            else if (type == 0x26) w.Write(Convert.ToInt64(value));
-            else if (type == 0x6D) w.Write(Convert.ToDouble(value));
-            else if (type == 0x68) w.Write((byte)((bool)value ? 1 : 0));
+            if (type == 0x26) w.Write(Convert.ToInt32(value));
             else
             {
                 var date = (DateTime)value;
