@@ -59,6 +59,7 @@ namespace PRIRATIX.CodeGenerate.Tests
             Assert.Equal(16, rows.Count);
             Assert.Equal(("id", 4), (rows[0].Name, rows[0].Max_Length));
             Assert.Equal(rows[0].ObjectID, rows[15].ObjectID);
+            Assert.Null(db.ExecuteDataReader("SELECT 'id' AS name, NULL AS max_length", null, r => r.ToObject<ColumnRow>()).Single().Max_Length);
         }
 
         [Fact]

@@ -53,6 +53,9 @@ namespace PRIRATIX.CodeGenerate.DBCore
 
         private static object CheckType(object value, Type conversionType)
         {
+            // SQL NULL arrives as DBNull: a value-type or Nullable<T> property keeps its default.
+            if (value is DBNull && conversionType.IsValueType)
+                return null;
             // For a Nullable<T> property the underlying type is used, so an int? property receives
             // Convert.ChangeType(value, typeof(int)).
             if (conversionType.IsGenericType && conversionType.GetGenericTypeDefinition().Equals(typeof(Nullable<>)))
