@@ -150,6 +150,10 @@ namespace PRIRATIX.CodeGenerate.Tests
             Assert.Contains("商品名称不能为空", update);
 
             Assert.Contains("DeleteProduct(int id)", form.GenerateDeleteCode());
+
+            OpenTable("Orders");
+            Set("rowVersion", "Column13", true);
+            Assert.Contains("public byte[] rowVersion { get; set; }", form.GenerateSearchCode());
         }
 
         [Fact]

@@ -303,7 +303,6 @@ namespace PRIRATIX.CodeGenerate.Servers
                     break;
                 case "datetime":
                 case "smalldatetime":
-                case "timestamp":
                     cType = "DateTime";
                     break;
                 case "real":
@@ -315,6 +314,7 @@ namespace PRIRATIX.CodeGenerate.Servers
                 case "image":
                 case "binary":
                 case "varbinary":
+                case "timestamp":
                     cType = "byte[]";
                     break;
                 case "uniqueidentifier":
