@@ -26,6 +26,7 @@ namespace PRIRATIX.CodeGenerate
             frmCodePriview front = new frmCodePriview();
             front.richTextBox1.Text = code;
             front.ShowDialog();
+            front.Dispose();
         }
 
         /// <summary> 

@@ -19,10 +19,10 @@ namespace PRIRATIX.CodeGenerate.Servers
 
 
         /// <summary>
-        /// Column targeted by the bulk select menu. It starts at 0 and is replaced on each right
-        /// click in the column grid.
+        /// Column targeted by the bulk select menu. It starts at -1, which keeps the menu shut, and is
+        /// replaced on each right click on a cell of the column grid.
         /// </summary>
-        private int ColumnIndex = 0;
+        private int ColumnIndex = -1;
 
         internal const string ConnectionStrFormat = "Server = {0};Database = {1};User ID = {2};Password = {3};Trusted_Connection = False";
         protected Button btn_PreviewSearch;
