@@ -16,36 +16,36 @@ namespace PRIRATIX.CodeGenerate.DBCore
         /// 加载reader中指定列到fieldname中
         /// </summary>
         /// <typeparam name="T"></typeparam>
-        /// <param name="render"></param>
+        /// <param name="reader"></param>
         /// <param name="fieldname"></param>
         /// <returns></returns>
-        public static T GetFieldValue<T>(this DbDataReader render, string fieldname)
+        public static T GetFieldValue<T>(this DbDataReader reader, string fieldname)
         {
             // GetOrdinal throws IndexOutOfRangeException when no column has this name.
-            int index = render.GetOrdinal(fieldname);
-            return render.GetFieldValue<T>(index);
+            int index = reader.GetOrdinal(fieldname);
+            return reader.GetFieldValue<T>(index);
         }
 
         /// <summary>
         /// 加载reader到T
         /// </summary>
         /// <typeparam name="T"></typeparam>
-        /// <param name="render"></param>
+        /// <param name="reader"></param>
         /// <returns></returns>
-        public static T ToObject<T>(this DbDataReader render)
+        public static T ToObject<T>(this DbDataReader reader)
             where T : new()
         {
             BindingFlags flag = BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase;
             Type t = typeof(T);
             T entity = new T();
-            for (int i = 0; i < render.FieldCount; i++)
+            for (int i = 0; i < reader.FieldCount; i++)
             {
-                string name = render.GetName(i);
+                string name = reader.GetName(i);
                 // Columns without a matching property are skipped, and properties without a column
                 // keep their default values.
                 var prop = t.GetProperty(name, flag);
                 if (prop != null)
-                    prop.SetValue(entity, CheckType(render[i], prop.PropertyType), null);
+                    prop.SetValue(entity, CheckType(reader[i], prop.PropertyType), null);
             }
 
             return entity;

@@ -228,9 +228,9 @@ namespace PRIRATIX.CodeGenerate.Servers
 
             this.Currentdb.ExecuteTransaction(db =>
             {
-                results = db.ExecuteDataReader(sql, null, render =>
+                results = db.ExecuteDataReader(sql, null, reader =>
                 {
-                    return render.ToObject<ColumnItem>();
+                    return reader.ToObject<ColumnItem>();
                 }).ToList();
             });
             // createUser, createUserAccount, updateUser and updateUserAccount only get a

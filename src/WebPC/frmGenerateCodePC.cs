@@ -63,14 +63,14 @@ namespace PRIRATIX.CodeGenerate.WebPC
                     ORDER BY a.column_id";
             ParametersProvide parameters = ParametersProvide.New();
             parameters.AddParameter("@ObjectID", table["ObjectID"]);
-            var fields = Currentdb.ExecuteDataReader(sql, parameters, render =>
+            var fields = Currentdb.ExecuteDataReader(sql, parameters, reader =>
             {
-                string description = render["Description"] as string;
+                string description = reader["Description"] as string;
                 return new FieldItem()
                 {
-                    FieldName = (string)render["FieldName"],
-                    DisplayText = string.IsNullOrEmpty(description) ? (string)render["FieldName"] : description,
-                    TypeName = frmServerCode.DataTypeToCType((string)render["TypeName"]),
+                    FieldName = (string)reader["FieldName"],
+                    DisplayText = string.IsNullOrEmpty(description) ? (string)reader["FieldName"] : description,
+                    TypeName = frmServerCode.DataTypeToCType((string)reader["TypeName"]),
                 };
             }).ToList();
             CurrentPage = new EntityServerPage() { TableName = (string)table["ObjectName"], FieldAll = fields };
