@@ -635,8 +635,8 @@ namespace PRIRATIX.CodeGenerate.Servers
                 {
                     Description = item.ColumnName;
                 }
-                var Flag_Create = item.Flag_Update;
-                if (Flag_Create == "Y")
+                var Flag_Update = item.Flag_Update;
+                if (Flag_Update == "Y")
                 {
                     var Validate = item.Flag_UpdateValidate;
                     vm.UpdateItemModel.Add(new PRIRATIX.CodeGenerate.T4.Model.EntityAPIUpdate.FieldItem()
@@ -696,8 +696,8 @@ namespace PRIRATIX.CodeGenerate.Servers
                 {
                     Description = item.ColumnName;
                 }
-                var Flag_Create = item.Flag_Detail;
-                if (Flag_Create == "Y")
+                var Flag_Detail = item.Flag_Detail;
+                if (Flag_Detail == "Y")
                 {
                     vm.DetailItemModel.Add(new PRIRATIX.CodeGenerate.T4.Model.EntityAPIGetDetail.FieldItem()
                     {
@@ -707,8 +707,8 @@ namespace PRIRATIX.CodeGenerate.Servers
                     });
 
                 }
-                var Flag_A = item.Flag_DetailKey;
-                if (Flag_A == "Y")
+                var Flag_DetailKey = item.Flag_DetailKey;
+                if (Flag_DetailKey == "Y")
                 {
                     vm.DetailKey = new PRIRATIX.CodeGenerate.T4.Model.EntityAPIGetDetail.FieldItem()
                     {
@@ -751,8 +751,8 @@ namespace PRIRATIX.CodeGenerate.Servers
                 {
                     Description = item.ColumnName;
                 }
-                var Flag_A = item.Flag_DeleteKey;
-                if (Flag_A == "Y")
+                var Flag_DeleteKey = item.Flag_DeleteKey;
+                if (Flag_DeleteKey == "Y")
                 {
                     vm.DeleteKey = new PRIRATIX.CodeGenerate.T4.Model.EntityAPIDelete.FieldItem()
                     {
