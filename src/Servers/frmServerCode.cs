@@ -102,8 +102,7 @@ namespace PRIRATIX.CodeGenerate.Servers
         /// </summary>
         private bool ValidateConection()
         {
-            bool flag = true;
-            flag = flag && !string.IsNullOrEmpty(txt_Server.Text) && !string.IsNullOrEmpty(this.txt_User.Text) && !string.IsNullOrEmpty(this.txt_Pwd.Text);
+            bool flag = !string.IsNullOrEmpty(txt_Server.Text) && !string.IsNullOrEmpty(this.txt_User.Text) && !string.IsNullOrEmpty(this.txt_Pwd.Text);
             if (flag)
             {
                 string connstr = string.Format(ConnectionStrFormat, txt_Server.Text, "master", txt_User.Text, txt_Pwd.Text);
@@ -122,9 +121,9 @@ namespace PRIRATIX.CodeGenerate.Servers
                     // Setting DataSource replaces the combo's selection. The typed name is saved
                     // here and put back after the list is rebound, so a database chosen earlier
                     // (or loaded from config) survives revalidation.
-                    var dataSource = txt_DataBase.Text;
+                    var dataBaseName = txt_DataBase.Text;
                     txt_DataBase.DataSource = tblDataBase;
-                    txt_DataBase.Text = dataSource;
+                    txt_DataBase.Text = dataBaseName;
                 }
             }
             // Any failure, whether an empty field or rejected credentials, empties the database
@@ -842,14 +841,14 @@ namespace PRIRATIX.CodeGenerate.Servers
         /// </summary>
         private void BindFieldValidate(params DataGridViewComboBoxColumn[] arr)
         {
-            List<ComboBoxItemModel> listString = new List<ComboBoxItemModel>();
-            listString.Add(new ComboBoxItemModel() { Value = 0, Description = "" });
-            listString.Add(new ComboBoxItemModel() { Value = 1, Description = "不能为空" });
+            List<ComboBoxItemModel> listItem = new List<ComboBoxItemModel>();
+            listItem.Add(new ComboBoxItemModel() { Value = 0, Description = "" });
+            listItem.Add(new ComboBoxItemModel() { Value = 1, Description = "不能为空" });
 
             foreach (var item in arr)
             {
                 item.CellTemplate = new ValueMemberComboBoxCell();
-                item.DataSource = listString;
+                item.DataSource = listItem;
                 item.DisplayMember = "Description";
                 item.ValueMember = "Value";
             }
