@@ -23,10 +23,10 @@ namespace PRIRATIX.CodeGenerate
         /// <param name="code">需要显示的代码</param>
         public static void ShowCode(string code)
         {
-            frmCodePriview front = new frmCodePriview();
-            front.richTextBox1.Text = code;
-            front.ShowDialog();
-            front.Dispose();
+            frmCodePriview frm = new frmCodePriview();
+            frm.richTextBox1.Text = code;
+            frm.ShowDialog();
+            frm.Dispose();
         }
 
         /// <summary> 
